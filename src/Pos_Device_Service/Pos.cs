@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using PosInterface;
+
+namespace Pos_Device_Service
+{
+    public class Pos : ITransactionDoneHandler
+    {
+
+        public PCPos pcPos = new PCPos();
+
+        public List<string> results;
+        public void OnTransactionDone(TransactionResult result)
+        {
+            results.Add(result.ToString());
+        }
+
+        public void OnFinish(string message)
+        {
+            results.Add(message);
+        }
+
+        public PaymentResult DoPay(string Amount, string Invoice)
+        {
+            return pcPos.DoSyncPayment(Amount.ToString(), "", Invoice.ToString(), DateTime.Now);
+        }
+
+        public bool InitializeLan(string IP, string Port)
+        {
+            try
+            {
+                pcPos.InitLAN(IP, Convert.ToInt32(Port));
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public bool InitializeSerial(string SerialPortName, int BoundRate)
+        {
+            try
+            {
+                pcPos.InitSerial(SerialPortName, Convert.ToInt32(BoundRate));
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+}
