@@ -34,7 +34,7 @@ namespace Pos_Device_Service
             }
             catch (Exception)
             {
-                return false;
+                throw;
             }
         }
 
@@ -47,7 +47,7 @@ namespace Pos_Device_Service
             }
             catch (Exception)
             {
-                return false;
+                throw;
             }
         }
     }
