@@ -18,7 +18,7 @@ namespace Pos_Device_Service
 
             string port = temp.ToString();
 
-            string baseAddress = string.Format(string.Format("http://127.0.0.1:{0}/", port));
+            string baseAddress = string.Format("http://127.0.0.1:{0}/", port);
             WebApp.Start<Startup>(baseAddress);
             Console.WriteLine("..: PeldaVex Rest API V1.0.0 :.. ");
             Console.WriteLine(baseAddress);
