@@ -22,7 +22,7 @@ namespace Pos_Device_Service
 
         public PaymentResult DoPay(string Amount, string Invoice)
         {
-            return pcPos.DoSyncPayment(Amount.ToString(), "", Invoice.ToString(), DateTime.Now);
+            return pcPos.DoSyncPayment(Amount, "", Invoice, DateTime.Now);
         }
 
         public bool InitializeLan(string IP, string Port)
@@ -42,7 +42,7 @@ namespace Pos_Device_Service
         {
             try
             {
-                pcPos.InitSerial(SerialPortName, Convert.ToInt32(BoundRate));
+                pcPos.InitSerial(SerialPortName, BoundRate);
                 return true;
             }
             catch (Exception)
